@@ -78,8 +78,13 @@ namespace UnityEngine
             return GetComponent<T>() ?? transform.children.Select(child => child.gameObject.GetComponentInChildren<T>()).FirstOrDefault(found => found != null);
         }
 
+        // Not sent to inactive objects, as in Unity.
         public void SendMessage(string methodName, object value = null)
         {
+            if (!activeInHierarchy)
+            {
+                return;
+            }
             foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToArray())
             {
                 Engine.Call(behaviour, methodName, value);
