@@ -41,8 +41,6 @@ public class SpawnManager : MonoBehaviour
     public GameObject[] myNutPool = new GameObject[12];
     public GameObject[] myScrewPool = new GameObject[12];
 
-    public object tempPooler;
-
     void Awake()
     {
 
@@ -76,7 +74,7 @@ public class SpawnManager : MonoBehaviour
 
         float tmpX = UnityEngine.Random.Range(ScreenLeft.x + 0.45f, ScreenRight.x - 0.45f);
 
-        newPosition = new Vector3(0, 0, 0) + new Vector3(tmpX, 6f, 0);
+        newPosition = new Vector3(tmpX, 6f, 0);
 
         if (RR <= maxScrewRange)
         {
@@ -150,18 +148,15 @@ public class SpawnManager : MonoBehaviour
 
         for (int i = 0; i < myBoltPool.Length; i++)
         {
-            tempPooler = Instantiate(Bolt, PoolLocation, Quaternion.identity);
-            myBoltPool[i] = (GameObject)tempPooler;
+            myBoltPool[i] = Instantiate(Bolt, PoolLocation, Quaternion.identity);
             myBoltPool[i].transform.parent = gameObject.transform;
             myBoltPool[i].SetActive(false);
 
-            tempPooler = Instantiate(Nut, PoolLocation, Quaternion.identity);
-            myNutPool[i] = (GameObject)tempPooler;
+            myNutPool[i] = Instantiate(Nut, PoolLocation, Quaternion.identity);
             myNutPool[i].transform.parent = gameObject.transform;
             myNutPool[i].SetActive(false);
 
-            tempPooler = Instantiate(Screw, PoolLocation, Quaternion.identity);
-            myScrewPool[i] = (GameObject)tempPooler;
+            myScrewPool[i] = Instantiate(Screw, PoolLocation, Quaternion.identity);
             myScrewPool[i].transform.parent = gameObject.transform;
             myScrewPool[i].SetActive(false);
 
