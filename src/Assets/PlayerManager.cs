@@ -67,7 +67,7 @@ public class PlayerManager : MonoBehaviour
             }
             else if (currentScreenTouchPosition.x < gameObject.transform.position.x)
             {
-                myXDirection = -1.0f; ;
+                myXDirection = -1.0f;
             }
             else
             {

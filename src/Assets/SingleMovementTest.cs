@@ -28,7 +28,6 @@ public class SingleMovementTest : MonoBehaviour
     void FixedUpdate()
     {
         Vector3 mousePosition = myCamera.ScreenToWorldPoint(Input.mousePosition);
-        Vector3 currentScreenPosition = new Vector3(mousePosition.x, myStartPosition.y, myStartPosition.z);
 
         if (mousePosition.x - transform.position.x > 0.5)
         {
